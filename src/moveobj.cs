@@ -132,8 +132,8 @@ public class moveobj : MonoBehaviour
 				// the step by the car's rotation once more; it only runs straight along local z if
 				// the car is unrotated. At 15 units/s and 60 fps each step is 0.25 units.
 				cars1[i].transform.Translate(cars1[i].transform.forward * Time.deltaTime * (float)15);
-				// Only cars tagged TrafficCar are removed past z 120; every other tag is removed
-				// below z -361.
+				// First-stream cars, TrafficCar to TrafficCar9, are removed past z 120; second-stream
+				// cars below z -361.
 				if (cars1[i].transform.position.z > 120 && cars1[i] != null)
 				{
 					UnityEngine.Object.Destroy(cars1[i]);
@@ -147,7 +147,7 @@ public class moveobj : MonoBehaviour
 			{
 				// Speed goes up by one per tag, 16 to 23 units/s for TrafficCar2 to TrafficCar9.
 				cars2[j].transform.Translate(cars2[j].transform.forward * Time.deltaTime * (float)16);
-				if (!(cars2[j].transform.position.z >= -361))
+				if (cars2[j].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars2[j]);
 				}
@@ -159,7 +159,7 @@ public class moveobj : MonoBehaviour
 			if (cars3[k] != null)
 			{
 				cars3[k].transform.Translate(cars3[k].transform.forward * Time.deltaTime * (float)17);
-				if (!(cars3[k].transform.position.z >= -361))
+				if (cars3[k].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars3[k]);
 				}
@@ -171,7 +171,7 @@ public class moveobj : MonoBehaviour
 			if (cars4[l] != null)
 			{
 				cars4[l].transform.Translate(cars4[l].transform.forward * Time.deltaTime * (float)18);
-				if (!(cars4[l].transform.position.z >= -361))
+				if (cars4[l].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars4[l]);
 				}
@@ -183,7 +183,7 @@ public class moveobj : MonoBehaviour
 			if (cars5[m] != null)
 			{
 				cars5[m].transform.Translate(cars5[m].transform.forward * Time.deltaTime * (float)19);
-				if (!(cars5[m].transform.position.z >= -361))
+				if (cars5[m].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars5[m]);
 				}
@@ -195,7 +195,7 @@ public class moveobj : MonoBehaviour
 			if (cars6[n] != null)
 			{
 				cars6[n].transform.Translate(cars6[n].transform.forward * Time.deltaTime * (float)20);
-				if (!(cars6[n].transform.position.z >= -361))
+				if (cars6[n].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars6[n]);
 				}
@@ -207,7 +207,7 @@ public class moveobj : MonoBehaviour
 			if (cars7[i] != null)
 			{
 				cars7[i].transform.Translate(cars7[i].transform.forward * Time.deltaTime * (float)21);
-				if (!(cars7[i].transform.position.z >= -361))
+				if (cars7[i].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars7[i]);
 				}
@@ -219,7 +219,7 @@ public class moveobj : MonoBehaviour
 			if (cars8[i] != null)
 			{
 				cars8[i].transform.Translate(cars8[i].transform.forward * Time.deltaTime * (float)22);
-				if (!(cars8[i].transform.position.z >= -361))
+				if (cars8[i].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars8[i]);
 				}
@@ -231,7 +231,7 @@ public class moveobj : MonoBehaviour
 			if (cars9[i] != null)
 			{
 				cars9[i].transform.Translate(cars9[i].transform.forward * Time.deltaTime * (float)23);
-				if (!(cars9[i].transform.position.z >= -361))
+				if (cars9[i].transform.position.z > 120)
 				{
 					UnityEngine.Object.Destroy(cars9[i]);
 				}
@@ -356,9 +356,8 @@ public class moveobj : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator generatecar()
 	{
-		// Int Range excludes its maximum, so this gives 1 to 8; the branch for 9 never runs and
-		// cartogenerate9 is never spawned.
-		int generateno = UnityEngine.Random.Range(1, 9);
+		// Int Range excludes its maximum, so this gives 1 to 9.
+		int generateno = UnityEngine.Random.Range(1, 10);
 		int selected = generateno;
 		if (selected != 1)
 		{
@@ -436,8 +435,8 @@ public class moveobj : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator generatecar2()
 	{
-		// Also 1 to 8, so mycartogenerate9 is never spawned.
-		int generateno2 = UnityEngine.Random.Range(1, 9);
+		// Also 1 to 9.
+		int generateno2 = UnityEngine.Random.Range(1, 10);
 		int selected = generateno2;
 		if (selected != 1)
 		{
