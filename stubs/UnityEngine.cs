@@ -108,6 +108,9 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// A running coroutine: its owner, where it stands, and when it resumes.
+		/// </summary>
 		private class Routine
 		{
 			public MonoBehaviour owner;
@@ -154,6 +157,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// An object of the scene, with its components; only active ones are found or run.
+	/// </summary>
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
@@ -230,6 +236,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A part attached to a GameObject.
+	/// </summary>
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
@@ -237,6 +246,9 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 	}
 
+	/// <summary>
+	/// Base of the scripts; the frame loop calls their Start, Update and LateUpdate by name.
+	/// </summary>
 	public class MonoBehaviour : Component
 	{
 		internal bool started;
@@ -255,6 +267,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Position and rotation of an object.
+	/// </summary>
 	public class Transform : Component
 	{
 		public Vector3 position;
@@ -285,6 +300,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A perspective camera at its object's transform.
+	/// </summary>
 	public class Camera : Component
 	{
 		/// <summary>
@@ -300,11 +318,17 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A text label, with nothing drawn.
+	/// </summary>
 	public class GUIText : Component
 	{
 		public string text;
 	}
 
+	/// <summary>
+	/// A sound, written as one line when played.
+	/// </summary>
 	public class AudioSource : Component
 	{
 		public virtual void Play()
@@ -313,10 +337,16 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A GUI style, with nothing in it.
+	/// </summary>
 	public class GUISkin : Object
 	{
 	}
 
+	/// <summary>
+	/// Where the editor lists a component; nothing reads it here.
+	/// </summary>
 	public class AddComponentMenuAttribute : Attribute
 	{
 		public AddComponentMenuAttribute(string menuName)
@@ -324,6 +354,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Yielded by a coroutine to resume that many seconds of game time later.
+	/// </summary>
 	public class WaitForSeconds
 	{
 		internal float seconds;
@@ -334,6 +367,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A point or direction in space.
+	/// </summary>
 	public struct Vector3
 	{
 		public float x;
@@ -405,6 +441,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Float math of the scripts.
+	/// </summary>
 	public static class Mathf
 	{
 		public const float Rad2Deg = (float)(180 / Math.PI);
@@ -424,11 +463,17 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// The length of the current frame, set by the frame loop.
+	/// </summary>
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
 	}
 
+	/// <summary>
+	/// The screen size in pixels; the host may set it.
+	/// </summary>
 	public static class Screen
 	{
 		public static int width = 800;
@@ -436,6 +481,9 @@ namespace UnityEngine
 		public static int height = 480;
 	}
 
+	/// <summary>
+	/// Random whole numbers.
+	/// </summary>
 	public static class Random
 	{
 		private static System.Random source = new System.Random();
@@ -474,6 +522,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Addresses, quitting and level loads, written as one line each.
+	/// </summary>
 	public static class Application
 	{
 		public static string loadedLevelName { get; private set; } = "";
@@ -500,6 +551,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// The phone's activity indicator, written as one line.
+	/// </summary>
 	public static class Handheld
 	{
 		public static void StartActivityIndicator()
@@ -511,6 +565,9 @@ namespace UnityEngine
 
 namespace UnityScript.Lang
 {
+	/// <summary>
+	/// The UnityScript array; the scripts only construct it.
+	/// </summary>
 	public class Array
 	{
 	}
