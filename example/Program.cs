@@ -101,11 +101,17 @@ public class Program
 		return number == 1 ? "TrafficCar" : "TrafficCar" + number;
 	}
 
+	/// <summary>
+	/// The traffic cars in the scene, by tag from TrafficCar to TrafficCar18.
+	/// </summary>
 	public static GameObject[] Cars()
 	{
 		return Enumerable.Range(1, 18).SelectMany(k => GameObject.FindGameObjectsWithTag(Tag(k))).ToArray();
 	}
 
+	/// <summary>
+	/// Runs that many frames of 0.02 s.
+	/// </summary>
 	public static void Run(int frames)
 	{
 		for (int frame = 0; frame < frames; frame++)
