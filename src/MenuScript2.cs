@@ -32,14 +32,13 @@ public class MenuScript2 : MonoBehaviour
 	public virtual void Start()
 	{
 		// GetInt returns 0 when the key was never written, so a first run shows 0.
-		int i = PlayerPrefs.GetInt("HighScore");
-		((GUIText)((GameObject)GameObject.Find("highlbl")).guiText).text = i.ToString();
+		GameObject.Find("highlbl").guiText.text = PlayerPrefs.GetInt("HighScore").ToString();
 		ishighscore = PlayerPrefs.GetInt("IsHighScore");
 		// The flag is cleared right after the sound plays, so the sound plays only on the first
 		// menu visit after a new record.
 		if (ishighscore == 1)
 		{
-			((GameObject)GameObject.Find("highscoresound")).audio.Play();
+			GameObject.Find("highscoresound").audio.Play();
 			ishighscore = 0;
 			PlayerPrefs.SetInt("IsHighScore", 0);
 		}
@@ -55,7 +54,7 @@ public class MenuScript2 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator play()
 	{
-		yield return (object)new WaitForSeconds(0.25f);
+		yield return new WaitForSeconds(0.25f);
 		loadingobj.SetActiveRecursively(true);
 		btnplay.SetActiveRecursively(false);
 		btnmoregames.SetActiveRecursively(false);
@@ -71,13 +70,13 @@ public class MenuScript2 : MonoBehaviour
 
 	public virtual void quit()
 	{
-		((GameObject)GameObject.Find("btnselectsound")).audio.Play();
+		GameObject.Find("btnselectsound").audio.Play();
 		Application.Quit();
 	}
 
 	public virtual void setting()
 	{
-		((GameObject)GameObject.Find("btnselectsound")).audio.Play();
+		GameObject.Find("btnselectsound").audio.Play();
 		Application.LoadLevel("finalsettings");
 	}
 
@@ -93,7 +92,7 @@ public class MenuScript2 : MonoBehaviour
 	public virtual IEnumerator LoadSelectLevel()
 	{
 		Handheld.StartActivityIndicator();
-		yield return (object)new WaitForSeconds(0f);
+		yield return new WaitForSeconds(0f);
 		Application.LoadLevel("!!FPS Prefab Sandbox city");
 	}
 
