@@ -45,7 +45,7 @@ public class SmoothFollow : MonoBehaviour
 		// closes 6% of the gap each frame.
 		currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
-		Quaternion rotation = Quaternion.Euler((float)0, currentAngle, (float)0);
+		Quaternion rotation = Quaternion.Euler(0, currentAngle, 0);
 		// Only the yaw is eased; x and z follow the target with no delay, and the height is then
 		// replaced by the eased value.
 		transform.position = target.position;

@@ -14,19 +14,19 @@ public class bord : MonoBehaviour
 
 	public virtual void Start()
 	{
-		cam = ((GameObject)GameObject.FindGameObjectWithTag("MainCamera")).camera;
+		cam = GameObject.FindGameObjectWithTag("MainCamera").camera;
 		if (type != 1)
 		{
 			if (type == 2)
 			{
 				// Screen point (width, 0) at depth 8 is the bottom-right corner, 8 units in front
 				// of the camera.
-				transform.position = cam.ScreenToWorldPoint(new Vector3((float)Screen.width, (float)0, (float)8));
+				transform.position = cam.ScreenToWorldPoint(new Vector3(Screen.width, 0, 8));
 			}
 		}
 		else
 		{
-			transform.position = cam.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)8));
+			transform.position = cam.ScreenToWorldPoint(new Vector3(0, 0, 8));
 		}
 	}
 
