@@ -338,13 +338,12 @@ public class moveobj : MonoBehaviour
 		GameObject[] cars18 = GameObject.FindGameObjectsWithTag("TrafficCar18");
 		for (int i = 0; i < cars18.Length; i++)
 		{
-			GameObject gameObject = cars18[i];
-			if (gameObject != null)
+			if (cars18[i] != null)
 			{
-				gameObject.transform.Translate((gameObject.transform.forward * Time.deltaTime * (float)23) * (float)(-1));
-				if (!(gameObject.transform.position.z >= -361))
+				cars18[i].transform.Translate((cars18[i].transform.forward * Time.deltaTime * (float)23) * (float)(-1));
+				if (!(cars18[i].transform.position.z >= -361))
 				{
-					UnityEngine.Object.Destroy(gameObject);
+					UnityEngine.Object.Destroy(cars18[i]);
 				}
 			}
 		}
@@ -357,8 +356,7 @@ public class moveobj : MonoBehaviour
 	public virtual IEnumerator generatecar()
 	{
 		// Int Range excludes its maximum, so this gives 1 to 9.
-		int generateno = UnityEngine.Random.Range(1, 10);
-		int selected = generateno;
+		int selected = UnityEngine.Random.Range(1, 10);
 		if (selected != 1)
 		{
 			if (selected != 2)
@@ -436,8 +434,7 @@ public class moveobj : MonoBehaviour
 	public virtual IEnumerator generatecar2()
 	{
 		// Also 1 to 9.
-		int generateno2 = UnityEngine.Random.Range(1, 10);
-		int selected = generateno2;
+		int selected = UnityEngine.Random.Range(1, 10);
 		if (selected != 1)
 		{
 			if (selected != 2)
