@@ -377,51 +377,51 @@ public class moveobj : MonoBehaviour
 										{
 											// The spawn takes only the anchor's position; its
 											// rotation is not used.
-											UnityEngine.Object.Instantiate(cartogenerate9, car9.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+											UnityEngine.Object.Instantiate(cartogenerate9, car9.transform.position, Quaternion.Euler(0, 0, 0));
 										}
 									}
 									else
 									{
-										UnityEngine.Object.Instantiate(cartogenerate8, car8.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+										UnityEngine.Object.Instantiate(cartogenerate8, car8.transform.position, Quaternion.Euler(0, 0, 0));
 									}
 								}
 								else
 								{
-									UnityEngine.Object.Instantiate(cartogenerate7, car7.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+									UnityEngine.Object.Instantiate(cartogenerate7, car7.transform.position, Quaternion.Euler(0, 0, 0));
 								}
 							}
 							else
 							{
-								UnityEngine.Object.Instantiate(cartogenerate6, car6.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+								UnityEngine.Object.Instantiate(cartogenerate6, car6.transform.position, Quaternion.Euler(0, 0, 0));
 							}
 						}
 						else
 						{
-							UnityEngine.Object.Instantiate(cartogenerate5, car5.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+							UnityEngine.Object.Instantiate(cartogenerate5, car5.transform.position, Quaternion.Euler(0, 0, 0));
 						}
 					}
 					else
 					{
-						UnityEngine.Object.Instantiate(cartogenerate4, car4.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+						UnityEngine.Object.Instantiate(cartogenerate4, car4.transform.position, Quaternion.Euler(0, 0, 0));
 					}
 				}
 				else
 				{
-					UnityEngine.Object.Instantiate(cartogenerate3, car3.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+					UnityEngine.Object.Instantiate(cartogenerate3, car3.transform.position, Quaternion.Euler(0, 0, 0));
 				}
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(cartogenerate2, car2.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+				UnityEngine.Object.Instantiate(cartogenerate2, car2.transform.position, Quaternion.Euler(0, 0, 0));
 			}
 		}
 		else
 		{
-			UnityEngine.Object.Instantiate(cartogenerate1, car1.transform.position, Quaternion.Euler((float)0, (float)0, (float)0));
+			UnityEngine.Object.Instantiate(cartogenerate1, car1.transform.position, Quaternion.Euler(0, 0, 0));
 		}
 		// Waits 3 to 7 whole seconds, because the maximum is excluded.
 		int generatetime = UnityEngine.Random.Range(3, 8);
-		yield return new WaitForSeconds((float)generatetime);
+		yield return new WaitForSeconds(generatetime);
 		// A new coroutine is started each cycle and this one then ends, so only one generator per
 		// stream runs at a time.
 		StartCoroutine_Auto(generatecar());
@@ -453,51 +453,51 @@ public class moveobj : MonoBehaviour
 									{
 										if (selected == 9)
 										{
-											UnityEngine.Object.Instantiate(mycartogenerate9, mycar9.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+											UnityEngine.Object.Instantiate(mycartogenerate9, mycar9.transform.position, Quaternion.Euler(0, 180, 0));
 										}
 									}
 									else
 									{
-										UnityEngine.Object.Instantiate(mycartogenerate8, mycar8.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+										UnityEngine.Object.Instantiate(mycartogenerate8, mycar8.transform.position, Quaternion.Euler(0, 180, 0));
 									}
 								}
 								else
 								{
-									UnityEngine.Object.Instantiate(mycartogenerate7, mycar7.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+									UnityEngine.Object.Instantiate(mycartogenerate7, mycar7.transform.position, Quaternion.Euler(0, 180, 0));
 								}
 							}
 							else
 							{
-								UnityEngine.Object.Instantiate(mycartogenerate6, mycar6.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+								UnityEngine.Object.Instantiate(mycartogenerate6, mycar6.transform.position, Quaternion.Euler(0, 180, 0));
 							}
 						}
 						else
 						{
-							UnityEngine.Object.Instantiate(mycartogenerate5, mycar5.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+							UnityEngine.Object.Instantiate(mycartogenerate5, mycar5.transform.position, Quaternion.Euler(0, 180, 0));
 						}
 					}
 					else
 					{
-						UnityEngine.Object.Instantiate(mycartogenerate4, mycar4.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+						UnityEngine.Object.Instantiate(mycartogenerate4, mycar4.transform.position, Quaternion.Euler(0, 180, 0));
 					}
 				}
 				else
 				{
-					UnityEngine.Object.Instantiate(mycartogenerate3, mycar3.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+					UnityEngine.Object.Instantiate(mycartogenerate3, mycar3.transform.position, Quaternion.Euler(0, 180, 0));
 				}
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(mycartogenerate2, mycar2.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+				UnityEngine.Object.Instantiate(mycartogenerate2, mycar2.transform.position, Quaternion.Euler(0, 180, 0));
 			}
 		}
 		else
 		{
-			UnityEngine.Object.Instantiate(mycartogenerate1, mycar1.transform.position, Quaternion.Euler((float)0, (float)180, (float)0));
+			UnityEngine.Object.Instantiate(mycartogenerate1, mycar1.transform.position, Quaternion.Euler(0, 180, 0));
 		}
 		// Waits 3 to 9 whole seconds, so this stream's gaps can be longer than the first stream's.
 		int generatetime2 = UnityEngine.Random.Range(3, 10);
-		yield return new WaitForSeconds((float)generatetime2);
+		yield return new WaitForSeconds(generatetime2);
 		StartCoroutine_Auto(generatecar2());
 	}
 
